@@ -41,8 +41,7 @@ public static class IQueryableExtensions
     {
         if (!string.IsNullOrWhiteSpace(orderByString))
         {
-            var result = query.OrderBy(orderByString);
-            return result;
+            return query.OrderBy(orderByString);
         }
 
         return query;
