@@ -290,7 +290,7 @@ public class Result
         get
         {
             return
-                       Errors.Count() == 0 &&
+                       Errors.Count == 0 &&
                        (OverrideWarnings || WarningsRequiringOverride.Count == 0);
         }
     }
